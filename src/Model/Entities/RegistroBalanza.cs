@@ -1,0 +1,11 @@
+namespace Model.Entities
+{
+    public class RegistroBalanza
+    {
+        public string Account { get; set; }
+        public decimal Inicial { get; set; }
+        public decimal Debito { get; set; }
+        public decimal Credito { get; set; }
+        public decimal Final { get; set; }
+    }
+}
