@@ -19,7 +19,6 @@ namespace Report
             bool ok = false;
             try
             {
-                XNamespace schema = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/BalanzaComprobacion/BalanzaComprobacion_1_3.xsd";
                 XNamespace xsi = "http://www.w3.org/2001/XMLSchema-instance";
 				XNamespace xmlns = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/BalanzaComprobacion";
                 
@@ -44,7 +43,7 @@ namespace Report
                 // as yyyy-MM-dd.
                 if (parametros.TipoEnvio.Codigo != "N")    //If send type is N dont set the "FechaModBal" property
                 { 
-                    Balanza.Add(new XAttribute("FechaModBal", Convert.ToDateTime(parametros.FechaModificacion).ToString("yyyy-MM-dd")));
+                    Balanza.Add(new XAttribute("FechaModBal", parametros.FechaModificacion.ToString("yyyy-MM-dd")));
                 }
 
                 XElement Ctas;

@@ -22,7 +22,6 @@ namespace Report
             bool ok = false;
             try
             {
-                XNamespace schema = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/CatalogoCuentas/CatalogoCuentas_1_3.xsd";
                 XNamespace xsi = "http://www.w3.org/2001/XMLSchema-instance";
 				XNamespace xmlns = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/CatalogoCuentas";
 
