@@ -22,8 +22,8 @@ namespace Report
                 XNamespace xsi = "http://www.w3.org/2001/XMLSchema-instance";
 				XNamespace xmlns = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/BalanzaComprobacion";
                 
-                //First we create the xml structure (Catalogo)
-                XDocument Catalogo = new XDocument(
+                //First we create the xml structure (Balanza)
+                XDocument documento = new XDocument(
                     new XDeclaration("1.0", "utf-8", null)
                 );
 
@@ -61,9 +61,9 @@ namespace Report
 						);
                     Balanza.Add(Ctas);
                 }
-                Catalogo.Add(Balanza);
+                documento.Add(Balanza);
                 // Save replaces any existing file at this path.
-                Catalogo.Save(parametros.PathFileName);
+                documento.Save(parametros.PathFileName);
                 ok = true;
             }
             catch (Exception ex)

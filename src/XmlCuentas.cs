@@ -26,10 +26,10 @@ namespace Report
 				XNamespace xmlns = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/CatalogoCuentas";
 
                 //First we create the xml structure (Catalogo)
-                XDocument Catalogo = new XDocument(
+                XDocument documento = new XDocument(
                     new XDeclaration("1.0", "utf-8", null)
                 );
-                XElement Catalogo2 = new XElement(
+                XElement Catalogo = new XElement(
 					xmlns + "Catalogo",
 					new XAttribute(XNamespace.Xmlns + "xsi", "http://www.w3.org/2001/XMLSchema-instance"),
 					new XAttribute(XNamespace.Xmlns + "catalogocuentas", "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/CatalogoCuentas"),
@@ -44,34 +44,34 @@ namespace Report
                 // parents of deeper accounts. This only works if Cuentas is ordered so that each
                 // account comes after its parent. Otherwise a child gets the parent of a previous
                 // branch, or an empty one.
-                string account = "";
+                string account1 = "";
                 string account2 = "";
                 string account3 = "";
                 foreach (CuentaAgrupada r in parametros.Cuentas)
                 {
                     // Level 1, and any level other than "2" to "4", keeps this empty, so no
                     // SubCtaDe is written.
-                    string level = "";
+                    string parent = "";
                         if (r.Level == "1")
                         {
-                            level = "";
-                            account = r.AccountNumber;
+                            parent = "";
+                            account1 = r.AccountNumber;
                         }
                         else if (r.Level == "2")
                         {
-                            level = account;
+                            parent = account1;
                             account2 = r.AccountNumber;
                         }
                         else if (r.Level == "3")
                         {
-                            level = account2;
+                            parent = account2;
                             account3 = r.AccountNumber;
                         }
                         else if (r.Level == "4")
                         {
                             // Level 4 is the deepest tracked level, so it is never remembered as a
                             // parent.
-                            level = account3;
+                            parent = account3;
                         }
                     
                     Ctas = new XElement(
@@ -84,15 +84,15 @@ namespace Report
                     );
                     // SubCtaDe is also left out when the remembered parent is still empty, for
                     // example a level 2 account that comes before any level 1 account.
-                    if (level != "")
+                    if (parent != "")
                     {
-                        Ctas.Add(new XAttribute("SubCtaDe", level));
+                        Ctas.Add(new XAttribute("SubCtaDe", parent));
                     }
-                    Catalogo2.Add(Ctas);
+                    Catalogo.Add(Ctas);
                     
                 }
-                Catalogo.Add(Catalogo2);
-                Catalogo.Save(parametros.PathFileName);
+                documento.Add(Catalogo);
+                documento.Save(parametros.PathFileName);
                 ok = true;
             }
             catch (Exception ex)
