@@ -29,8 +29,8 @@ namespace Report
 
                 XElement Balanza = new XElement(
 					xmlns + "Balanza",
-					new XAttribute(XNamespace.Xmlns + "xsi", "http://www.w3.org/2001/XMLSchema-instance"),
-					new XAttribute(XNamespace.Xmlns + "BCE", "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/BalanzaComprobacion"),
+					new XAttribute(XNamespace.Xmlns + "xsi", xsi.NamespaceName),
+					new XAttribute(XNamespace.Xmlns + "BCE", xmlns.NamespaceName),
 					new XAttribute("Version", "1.3"),
 					new XAttribute("RFC", parametros.Empresa.Rfc),
 					new XAttribute("Mes", parametros.Month),

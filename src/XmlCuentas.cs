@@ -31,8 +31,8 @@ namespace Report
                 );
                 XElement Catalogo = new XElement(
 					xmlns + "Catalogo",
-					new XAttribute(XNamespace.Xmlns + "xsi", "http://www.w3.org/2001/XMLSchema-instance"),
-					new XAttribute(XNamespace.Xmlns + "catalogocuentas", "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/CatalogoCuentas"),
+					new XAttribute(XNamespace.Xmlns + "xsi", xsi.NamespaceName),
+					new XAttribute(XNamespace.Xmlns + "catalogocuentas", xmlns.NamespaceName),
 					new XAttribute("Version", "1.3"),
 					new XAttribute("RFC", parametros.Rfc),
 					new XAttribute("Mes", parametros.Month),
